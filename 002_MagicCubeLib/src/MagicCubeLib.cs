@@ -45,6 +45,51 @@ namespace MagicCubeLib {
     [TypeLibTypeAttribute(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual)]
     public interface IMagicCube {
         
+        [DispId(-501)]
+        uint BackColor {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            set;
+        }
+        
+        [DispId(-504)]
+        int BorderStyle {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            set;
+        }
+        
+        [DispId(-514)]
+        bool Enabled {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            set;
+        }
+        
+        [DispId(-518)]
+        string Caption {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [param: In()] [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+        
+        [DispId(-523)]
+        [ComAliasName("stdole.IPictureDisp")]
+        stdole.IPictureDisp Picture {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [param: In()] [param: MarshalAs(UnmanagedType.Interface)]
+            set;
+        }
+        
         /// <summary>
         /// DispId -523 is the standard picture property id; FRequestEdit means the control asks
         /// before the value changes, and the let_ name makes it a by-value property put.
@@ -90,6 +135,51 @@ namespace MagicCubeLib {
     [ComSourceInterfaces("MagicCubeLib._IMagicCubeEvents\0\0")]
     public class MagicCubeClass : IMagicCube, MagicCube, _IMagicCubeEvents_Event {
         
+        [DispId(-501)]
+        public virtual extern uint BackColor {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            set;
+        }
+        
+        [DispId(-504)]
+        public virtual extern int BorderStyle {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            set;
+        }
+        
+        [DispId(-514)]
+        public virtual extern bool Enabled {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            set;
+        }
+        
+        [DispId(-518)]
+        public virtual extern string Caption {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [param: In()] [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+        
+        [DispId(-523)]
+        [ComAliasName("stdole.IPictureDisp")]
+        public virtual extern stdole.IPictureDisp Picture {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [param: In()] [param: MarshalAs(UnmanagedType.Interface)]
+            set;
+        }
+        
         [DispId(-523)]
         [TypeLibFuncAttribute(TypeLibFuncFlags.FBindable | TypeLibFuncFlags.FRequestEdit)]
         [SpecialName]
@@ -103,6 +193,33 @@ namespace MagicCubeLib {
         [DispId(2)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void Shuffle(int Steps);
+        
+        public virtual extern event _IMagicCubeEvents_OnRotateMagicCubeEventHandler OnRotateMagicCube;
+        
+        public virtual extern event _IMagicCubeEvents_OnSolverEventHandler OnSolver;
+    }
+    
+    /// <summary>
+    /// The coclass interface: `new MagicCube()` creates a MagicCubeClass.
+    /// </summary>
+    [ComImport()]
+    [GuidAttribute("824E8E60-C688-4E40-A2E8-E955980E3934")]
+    [CoClass(typeof(MagicCubeClass))]
+    public interface MagicCube : IMagicCube, _IMagicCubeEvents_Event {
+    }
+    
+    /// <summary>
+    /// The .NET events of _IMagicCubeEvents; the runtime creates the EventProvider over the control
+    /// object when a handler is first added to one of them.
+    /// </summary>
+    [ComEventInterface(typeof(_IMagicCubeEvents), typeof(_IMagicCubeEvents_EventProvider))]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
+    public interface _IMagicCubeEvents_Event {
+        
+        event _IMagicCubeEvents_OnRotateMagicCubeEventHandler OnRotateMagicCube;
+        
+        event _IMagicCubeEvents_OnSolverEventHandler OnSolver;
     }
     
     [ComVisible(false)]

@@ -194,6 +194,41 @@ namespace MagicCubeLib
      m_ConnectionPointContainer = (IConnectionPointContainer)connectionPointContainer; 
     } 
 
+    event _IMagicCubeEvents_OnRotateMagicCubeEventHandler _IMagicCubeEvents_Event.OnRotateMagicCube 
+    { 
+        add { add_OnRotateMagicCube(value); } 
+        remove { remove_OnRotateMagicCube(value); } 
+    } 
+
+    event _IMagicCubeEvents_OnSolverEventHandler _IMagicCubeEvents_Event.OnSolver 
+    { 
+        add { add_OnSolver(value); } 
+        remove { remove_OnSolver(value); } 
+    } 
+
+    // Unadvise every sink still advised and release the connection point. C# lets no code call a
+    // destructor, so Dispose calls this method instead; teardown never throws.
+    private void Finalize() 
+    { 
+        Monitor.Enter(this); 
+        try 
+        { 
+            if (m_ConnectionPoint != null) 
+            { 
+                foreach (_IMagicCubeEvents_SinkHelper helper in m_aEventSinkHelpers) 
+                    m_ConnectionPoint.Unadvise(helper.m_dwCookie); 
+                Marshal.ReleaseComObject(m_ConnectionPoint); 
+            } 
+        } 
+        catch (Exception) 
+        { 
+        } 
+        finally 
+        { 
+            Monitor.Exit(this); 
+        } 
+    } 
+
     public void Dispose() 
     { 
         Finalize(); 
