@@ -23,17 +23,13 @@ namespace MagicCubeLib
     // Initialize the connection point from the connectable object.
     private void Init() 
     { 
-     IConnectionPoint tmpConnectionPoint = null; 
-
      // Get the connection point for the events we want to source.
-     Guid g = new Guid(new byte[] { 0xd3, 0x1b, 0x23, 0x1b, 0xf6, 0x6b, 0x63, 0x42, 
-                           0xad, 0xbb, 0xc5, 0xe1, 0xf7, 0x59, 0x39, 0x2f});
+     Guid g = typeof(_IMagicCubeEvents).GUID;
             
          // Find the connection point
-         m_ConnectionPointContainer.FindConnectionPoint(ref g,out tmpConnectionPoint); 
+         m_ConnectionPointContainer.FindConnectionPoint(ref g,out m_ConnectionPoint); 
             
      // Set up default values for this instance
-     m_ConnectionPoint = tmpConnectionPoint; 
      m_aEventSinkHelpers = new ArrayList(); 
     } 
         
