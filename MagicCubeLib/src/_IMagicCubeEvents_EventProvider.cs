@@ -202,9 +202,9 @@ namespace MagicCubeLib
         remove { remove_OnSolver(value); } 
     } 
 
-    // Unadvise every sink still advised and release the connection point. C# lets no code call a
-    // destructor, so Dispose calls this method instead; teardown never throws.
-    private void Finalize() 
+    // Unadvise every sink still advised and release the connection point; Dispose calls this, and
+    // teardown never throws.
+    private void Disconnect() 
     { 
         Monitor.Enter(this); 
         try 
@@ -227,9 +227,8 @@ namespace MagicCubeLib
 
     public void Dispose() 
     { 
-        Finalize(); 
-        // The finalizer's cleanup has already run through Finalize, so this keeps it from running
-        // a second time.
+        Disconnect(); 
+        // The cleanup has already run through Disconnect, so the object needs no finalization.
         GC.SuppressFinalize(this); 
     }        
  }
