@@ -21,15 +21,13 @@ namespace AxMagicCubeLib
         
         public virtual void OnRotateMagicCube(double xDegree, double yDegree, double zDegree)
         {
-            _IMagicCubeEvents_OnRotateMagicCubeEvent e = new _IMagicCubeEvents_OnRotateMagicCubeEvent(xDegree, yDegree, zDegree);
             // The control, not this forwarder, is the sender handlers receive.
-            this.parent.RaiseOnOnRotateMagicCube(this.parent, e);
+            this.parent.RaiseOnOnRotateMagicCube(this.parent, new _IMagicCubeEvents_OnRotateMagicCubeEvent(xDegree, yDegree, zDegree));
         }
         
         public virtual void OnSolver()
         {
-            System.EventArgs e = new System.EventArgs();
-            this.parent.RaiseOnOnSolver(this.parent, e);
+            this.parent.RaiseOnOnSolver(this.parent, new System.EventArgs());
         }
     }
     

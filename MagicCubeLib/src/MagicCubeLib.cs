@@ -22,13 +22,13 @@ namespace MagicCubeLib {
         public int m_dwCookie;
         
         public void OnRotateMagicCube(double xDegree, double yDegree, double zDegree) {
-            if ((this.m_OnRotateMagicCubeDelegate != null)) {
+            if (this.m_OnRotateMagicCubeDelegate != null) {
                 this.m_OnRotateMagicCubeDelegate(xDegree, yDegree, zDegree);
             }
         }
         
         public void OnSolver() {
-            if ((this.m_OnSolverDelegate != null)) {
+            if (this.m_OnSolverDelegate != null) {
                 this.m_OnSolverDelegate();
             }
         }
